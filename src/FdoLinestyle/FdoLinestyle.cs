@@ -74,7 +74,7 @@ namespace FdoLinestyle
             // The help file name comes from the embedded FdoLSRes resources and is resolved
             // against the module folder; the shell then opens it with its associated program.
             System.Resources.ResourceManager vResources = new System.Resources.ResourceManager("FdoLinestyle.FdoLSRes", System.Reflection.Assembly.GetExecutingAssembly());
-            string TargetResource = (Utils.getModulePath() + "\\" + vResources.GetString("fdolshelp"));
+            string TargetResource = (Utils.getModulePath() + System.IO.Path.DirectorySeparatorChar + vResources.GetString("fdolshelp"));
             System.Diagnostics.Process.Start(TargetResource);
       
        }

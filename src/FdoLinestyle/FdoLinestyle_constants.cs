@@ -44,10 +44,10 @@ namespace FdoLinestyle
             try
             {
                 string module_path = getModuleFile();
-                // Cuts at the last backslash, so "C:\\Addins\\FdoLinestyle.dll" becomes
-                // "C:\\Addins"; a path without a backslash makes Substring throw and shows the
-                // error dialog.
-                module_path = module_path.Substring(0, module_path.LastIndexOf('\\'));
+                // Cuts at the last directory separator, so "C:\\Addins\\FdoLinestyle.dll" becomes
+                // "C:\\Addins"; a path without one makes Substring throw and shows the error
+                // dialog.
+                module_path = module_path.Substring(0, module_path.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                 return module_path;
             }
             catch
@@ -94,8 +94,8 @@ namespace FdoLinestyle
                 System.Configuration.Configuration configuration = null;
 
                 // The configuration read is FdoLinestyle.dll.config beside the module; a null
-                // module path gives "\\FdoLinestyle.dll".
-                configuration = System.Configuration.ConfigurationManager.OpenExeConfiguration(getModulePath() + "\\FdoLinestyle.dll");
+                // module path gives the separator and "FdoLinestyle.dll" alone.
+                configuration = System.Configuration.ConfigurationManager.OpenExeConfiguration(getModulePath() + System.IO.Path.DirectorySeparatorChar + "FdoLinestyle.dll");
 
                 System.Configuration.KeyValueConfigurationElement keyValueElement = configuration.AppSettings.Settings[key];
 
