@@ -44,6 +44,7 @@ namespace FdoLinestyle
             this.labelTextValue.Location = new System.Drawing.Point(12, 343);
             this.labelTextValue.Name = "labelTextValue";
             this.labelTextValue.Size = new System.Drawing.Size(560, 20);
+            this.labelTextValue.UseMnemonic = false;
             // 
             // buttonSave
             // 

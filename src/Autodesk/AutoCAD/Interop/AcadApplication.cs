@@ -1,6 +1,6 @@
 /*
  * Declares the COM application interface, with type identity, so the menu groups of the running
- * application can be reached.
+ * application can be reached. Its Guid and DispId must be those of the host's type library.
  */
 using System.Runtime.InteropServices;
 
