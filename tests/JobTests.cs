@@ -8,6 +8,7 @@ using Autodesk.AutoCAD.Interop;
 using Xunit;
 using static FdoLinestyle.FdoLinestyle;
 using static FdoLinestyle.Tests.Acad;
+using static Autodesk.AutoCAD.ApplicationServices.Core.Application;
 using Host = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace FdoLinestyle.Tests
@@ -39,6 +40,12 @@ namespace FdoLinestyle.Tests
             Assert.Equal("FDOLINESTYLE", group.Name);
             Assert.True(Assert.Single(group.Toolbars).Visible);
             Assert.Equal("FdoLinestyle", Assert.Single(Host.ComApplication.MenuBar).Name);
+
+            // Loaded while no drawing is open, it still loads the menu group.
+            Host.ComApplication.MenuGroups.Groups.Clear();
+            typeof(Autodesk.AutoCAD.ApplicationServices.DocumentCollection).GetProperty("MdiActiveDocument").SetValue(DocumentManager, null);
+            new FdoLsApp().Initialize();
+            Assert.Single(Host.ComApplication.MenuGroups.Groups);
         }
 
         [Fact]

@@ -12,6 +12,9 @@ namespace FdoLinestyle.Tests
             // A counterclockwise bulge of 2 (253.7 degrees, radius 1.25), then a 90 degree arc.
             using (Fdols(Drawing("LWPOLYLINE 70 0 10 1 20 1 42 2 10 3 20 1", "ARC 10 5 20 1 40 2 50 0 51 90")))
                 Assert.Equal("M 1.000,1.000 A 1.250,1.250 0 1 0 3.000,1.000M 7.000,1.000 A 2.000,2.000 0 0 0 5.000,3.000", m_sRes);
+            // A closed polyline whose closing segment, from its last vertex back to its first, bulges by 0.5.
+            using (Fdols(Drawing("LWPOLYLINE 70 1 10 1 20 1 10 3 20 1 42 0.5")))
+                Assert.Equal("M 1.000,1.000 L 3.000,1.000 A 1.250,1.250 0 0 0 1.000,1.000Z ", m_sFillRes);
         }
 
         [Theory]
@@ -27,13 +30,17 @@ namespace FdoLinestyle.Tests
         }
 
         [Fact]
-        public void EmptyOrCancelledSelectionChangesNothing()
+        public void CancelledPointOrEmptySelectionChangesNothing()
         {
             m_sRes = "kept";
             m_sFillRes = "kept";
             // Nothing picked, then everything picked and nothing passing the filter.
             Assert.Null(Fdols(Sample, ""));
             Assert.Null(Fdols(Drawing("POINT 10 1 20 1")));
+            // Esc at the first point, then at the second.
+            Run(fdoLs, Sample, "", "20,0", "ALL");
+            Run(fdoLs, Sample, "0,0", "", "ALL");
+            Assert.Null(Window<SymbolDefResult>());
             Assert.Equal(new[] { "kept", "kept" }, new[] { m_sRes, m_sFillRes });
         }
     }

@@ -112,7 +112,18 @@ namespace FdoLinestyle
             // Used only for reading; every exit after this point disposes it without a commit.
             myT = tm.StartTransaction();
             Autodesk.AutoCAD.EditorInput.PromptPointResult startPointResult = ed.GetPoint(vResources.GetString("StartPoint"));
+            // A cancelled pick ends the command like a cancelled selection below.
+            if (startPointResult.Status != PromptStatus.OK)
+            {
+                myT.Dispose();
+                return;
+            }
             Autodesk.AutoCAD.EditorInput.PromptPointResult endPointResult = ed.GetPoint(vResources.GetString("EndPoint"));
+            if (endPointResult.Status != PromptStatus.OK)
+            {
+                myT.Dispose();
+                return;
+            }
 
             
             Autodesk.AutoCAD.Geometry.Point3d dxPoint = endPointResult.Value;
@@ -189,10 +200,12 @@ namespace FdoLinestyle
                     case "Autodesk.AutoCAD.DatabaseServices.Polyline":
                         Autodesk.AutoCAD.DatabaseServices.Polyline poly = (Autodesk.AutoCAD.DatabaseServices.Polyline)ent;
 
-                        for (int k = 0; k < poly.NumberOfVertices; k++)
+                        // A closed polyline whose closing segment is an arc runs one step more, so
+                        // that arc is written back to vertex 0.
+                        for (int k = 0; k < poly.NumberOfVertices + (poly.Closed && poly.GetSegmentType(poly.NumberOfVertices - 1) == Autodesk.AutoCAD.DatabaseServices.SegmentType.Arc ? 1 : 0); k++)
                         {
 
-                            startPoint = poly.GetPoint3dAt(k);
+                            startPoint = poly.GetPoint3dAt(k % poly.NumberOfVertices);
 
                             if (k == 0)
                             {
@@ -252,8 +265,8 @@ namespace FdoLinestyle
                          
                             }
                         }
-                        // Z closes back to the first vertex, so no separate segment to vertex 0 is
-                        // written; closed shapes leave endPoint unchanged.
+                        // Z closes back to the first vertex, so no separate straight segment to
+                        // vertex 0 is written; closed shapes leave endPoint unchanged.
                         if (poly.Closed == true)
                         {
                             entityResult += "Z ";

@@ -1,8 +1,8 @@
 /*
- * Runs when AutoCAD loads the assembly. It prints a loaded message and, unless a menu group named
- * FDOLINESTYLE is already present, loads the add-in's CUIX file through the COM application
- * object. It then shows that group's toolbars and adds its pulldown menus to the menu bar. Any
- * exception on this path is shown in a message box and Terminate is called.
+ * Runs when AutoCAD loads the assembly. It prints a loaded message when a drawing is open and,
+ * unless a menu group named FDOLINESTYLE is already present, loads the add-in's CUIX file through
+ * the COM application object. It then shows that group's toolbars and adds its pulldown menus to
+ * the menu bar. Any exception on this path is shown in a message box and Terminate is called.
  */
 using System;
 using System.Text;
@@ -17,7 +17,7 @@ namespace FdoLinestyle
         {
  
             System.Resources.ResourceManager vResources = new System.Resources.ResourceManager("FdoLinestyle.FdoLSRes", System.Reflection.Assembly.GetExecutingAssembly());
-            Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage(vResources.GetString("AppLoaded"));
+            Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument?.Editor.WriteMessage(vResources.GetString("AppLoaded"));
 
             try
             {

@@ -24,7 +24,7 @@ namespace Autodesk.AutoCAD.EditorInput
             Console.Write(message);
         }
 
-        /// <summary>Reads "x,y" or "x,y,z"; any other answer leaves Value at (0,0,0), as a cancelled pick does.</summary>
+        /// <summary>Reads "x,y" or "x,y,z"; any other answer cancels the pick and leaves Value at (0,0,0).</summary>
         public PromptPointResult GetPoint(string message)
         {
             Console.Write(message);
@@ -32,7 +32,7 @@ namespace Autodesk.AutoCAD.EditorInput
             string[] parts = (Console.ReadLine() ?? "").Split(',');
             bool picked = parts.Length >= 2 && parts.Length <= 3
                 && parts.Select((part, i) => double.TryParse(part, NumberStyles.Float, CultureInfo.InvariantCulture, out xyz[i])).All(ok => ok);
-            return new PromptPointResult { Value = picked ? new Point3d(xyz[0], xyz[1], xyz[2]) : new Point3d() };
+            return new PromptPointResult { Status = picked ? PromptStatus.OK : PromptStatus.Cancel, Value = picked ? new Point3d(xyz[0], xyz[1], xyz[2]) : new Point3d() };
         }
 
         /// <summary>"ALL" selects every entity that passes the filter, in drawing order; an empty line selects nothing.</summary>
@@ -46,8 +46,15 @@ namespace Autodesk.AutoCAD.EditorInput
         }
     }
 
+    public enum PromptStatus
+    {
+        OK,
+        Cancel
+    }
+
     public class PromptPointResult
     {
+        public PromptStatus Status { get; internal set; }
         public Point3d Value { get; internal set; }
     }
 
