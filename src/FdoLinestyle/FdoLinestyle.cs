@@ -74,8 +74,8 @@ namespace FdoLinestyle
             // The help file name comes from the embedded FdoLSRes resources and is resolved
             // against the module folder; the shell then opens it with its associated program.
             System.Resources.ResourceManager vResources = new System.Resources.ResourceManager("FdoLinestyle.FdoLSRes", System.Reflection.Assembly.GetExecutingAssembly());
-            string TargetResource = (Utils.getModulePath() + System.IO.Path.DirectorySeparatorChar + vResources.GetString("fdolshelp"));
-            System.Diagnostics.Process.Start(TargetResource);
+            string helpFile = (Utils.getModulePath() + System.IO.Path.DirectorySeparatorChar + vResources.GetString("fdolshelp"));
+            System.Diagnostics.Process.Start(helpFile);
       
        }
 
@@ -100,8 +100,8 @@ namespace FdoLinestyle
             // arc gets M unless it begins exactly at (0,0,0).
             Autodesk.AutoCAD.Geometry.Point3d endPoint = new Autodesk.AutoCAD.Geometry.Point3d();
             Autodesk.AutoCAD.Geometry.CircularArc2d arc2d = new Autodesk.AutoCAD.Geometry.CircularArc2d();
-            string strValue = "";   
-            string strArc2 = ""; 
+            string largeArcFlag = "";   
+            string sweepFlag = ""; 
             System.Resources.ResourceManager vResources = new System.Resources.ResourceManager("FdoLinestyle.FdoLSRes", System.Reflection.Assembly.GetExecutingAssembly());
 
             m_sTxtValue = "";
@@ -174,8 +174,8 @@ namespace FdoLinestyle
                     case "Autodesk.AutoCAD.DatabaseServices.MPolygon":
                         break;
                     case "Autodesk.AutoCAD.DatabaseServices.Line":
-                        Autodesk.AutoCAD.DatabaseServices.Line ln1 = (Autodesk.AutoCAD.DatabaseServices.Line)ent;
-                        startPoint = ln1.StartPoint;
+                        Autodesk.AutoCAD.DatabaseServices.Line line = (Autodesk.AutoCAD.DatabaseServices.Line)ent;
+                        startPoint = line.StartPoint;
 
                         // A line that starts where the previous open shape ended continues with L;
                         // otherwise M starts a new subpath. With first point (10,5), a line
@@ -190,11 +190,11 @@ namespace FdoLinestyle
                             lineResult += "L " + (startPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (startPoint.Y - startPointResult.Value.Y).ToString(pattern, culture) + " ";
                         }
                         
-                        lineResult +="L " + (ln1.EndPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (ln1.EndPoint.Y - startPointResult.Value.Y).ToString(pattern, culture) + " ";
+                        lineResult +="L " + (line.EndPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (line.EndPoint.Y - startPointResult.Value.Y).ToString(pattern, culture) + " ";
               
                
                         // Becomes the join point tested by the next line, arc or open polyline.
-                        endPoint = ln1.EndPoint;
+                        endPoint = line.EndPoint;
 
                         break;
                     case "Autodesk.AutoCAD.DatabaseServices.Polyline":
@@ -232,28 +232,28 @@ namespace FdoLinestyle
                                     // counterclockwise one.
                                     if (arc2d.IsClockWise)
                                     {
-                                        strArc2 = "1 ";
+                                        sweepFlag = "1 ";
                                     }
                                     else
                                     {
-                                        strArc2 = "0 ";
+                                        sweepFlag = "0 ";
                                     }
 
                                     // Large-arc flag: the angle span is converted to degrees, so a
                                     // 90° segment gives 0 and a 270° one gives 1.
                                     if (((arc2d.EndAngle - arc2d.StartAngle) / (Math.PI / 180)) < 180)
                                     {
-                                        strValue = "0 ";
+                                        largeArcFlag = "0 ";
                                     }
                                     else
                                     {
-                                        strValue = "1 ";
+                                        largeArcFlag = "1 ";
                                     }
 
 
                                     // Written as "A rx,ry rotation large-arc sweep x,y", with the
                                     // radius repeated for both axes and rotation 0.
-                                    entityResult += "A " + arc2d.Radius.ToString(pattern, culture) + "," + arc2d.Radius.ToString(pattern, culture) + " 0 " + strValue + strArc2 + (arc2d.EndPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (arc2d.EndPoint.Y - startPointResult.Value.Y).ToString(pattern, culture);
+                                    entityResult += "A " + arc2d.Radius.ToString(pattern, culture) + "," + arc2d.Radius.ToString(pattern, culture) + " 0 " + largeArcFlag + sweepFlag + (arc2d.EndPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (arc2d.EndPoint.Y - startPointResult.Value.Y).ToString(pattern, culture);
                           
                                 }
                                 else
@@ -290,46 +290,46 @@ namespace FdoLinestyle
 
                         // Arc entities run counterclockwise from StartPoint to EndPoint, so the
                         // sweep flag is always 0, matching counterclockwise polyline arcs.
-                        strArc2 = "0 ";
+                        sweepFlag = "0 ";
 
                         // TotalAngle is in radians; converted to degrees, anything under 180 gives
                         // large-arc 0.
                         if ((arc.TotalAngle / (Math.PI / 180)) < 180)
                         {
-                            strValue = "0 ";
+                            largeArcFlag = "0 ";
                         }
                         else
                         {
-                            strValue = "1 ";
+                            largeArcFlag = "1 ";
                         }
 
 
-                        lineResult += "A " + arc.Radius.ToString(pattern,culture) + "," + arc.Radius.ToString(pattern,culture) + " 0 " + strValue + strArc2 + (arc.EndPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (arc.EndPoint.Y - startPointResult.Value.Y).ToString(pattern,culture);
+                        lineResult += "A " + arc.Radius.ToString(pattern,culture) + "," + arc.Radius.ToString(pattern,culture) + " 0 " + largeArcFlag + sweepFlag + (arc.EndPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (arc.EndPoint.Y - startPointResult.Value.Y).ToString(pattern,culture);
                       
                         endPoint = arc.EndPoint;
                         break;
                     case "Autodesk.AutoCAD.DatabaseServices.Circle":
 
-                        Autodesk.AutoCAD.DatabaseServices.Circle crc = (Autodesk.AutoCAD.DatabaseServices.Circle)ent;
+                        Autodesk.AutoCAD.DatabaseServices.Circle circle = (Autodesk.AutoCAD.DatabaseServices.Circle)ent;
 
                         // A circle is written as two half arcs, because a single arc whose start
                         // and end coincide cannot describe a full turn. Each half spans exactly
                         // 180°, so large-arc is 1.
-                        strValue = "1 ";
-                        strArc2 = "0 "; 
+                        largeArcFlag = "1 ";
+                        sweepFlag = "0 "; 
 
                         // For a closed curve StartPoint and EndPoint coincide, so the second half
                         // arc ends where the M began.
-                        startPoint = crc.StartPoint;
+                        startPoint = circle.StartPoint;
                         entityResult += "M " + (startPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (startPoint.Y - startPointResult.Value.Y).ToString(pattern, culture) + " ";
 
                         // Half the circumference along the curve reaches the point opposite the
                         // start; for radius 2 the distance is 2π, about 6.283.
-                        startPoint = crc.GetPointAtDist((crc.Radius * 2 * Math.PI)/2);
+                        startPoint = circle.GetPointAtDist((circle.Radius * 2 * Math.PI)/2);
 
-                        entityResult += "A " + crc.Radius.ToString(pattern, culture) + "," + crc.Radius.ToString(pattern, culture) + " 0 " + strValue + strArc2 + (startPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (startPoint.Y - startPointResult.Value.Y).ToString(pattern, culture);
+                        entityResult += "A " + circle.Radius.ToString(pattern, culture) + "," + circle.Radius.ToString(pattern, culture) + " 0 " + largeArcFlag + sweepFlag + (startPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (startPoint.Y - startPointResult.Value.Y).ToString(pattern, culture);
 
-                        entityResult += "A " + crc.Radius.ToString(pattern, culture) + "," + crc.Radius.ToString(pattern, culture) + " 0 " + strValue + strArc2 + (crc.EndPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (crc.EndPoint.Y - startPointResult.Value.Y).ToString(pattern, culture);
+                        entityResult += "A " + circle.Radius.ToString(pattern, culture) + "," + circle.Radius.ToString(pattern, culture) + " 0 " + largeArcFlag + sweepFlag + (circle.EndPoint.X - startPointResult.Value.X).ToString(pattern, culture) + "," + (circle.EndPoint.Y - startPointResult.Value.Y).ToString(pattern, culture);
                  
                         entityResult += "Z ";
                         // Circles always go to the fill result and never move endPoint.
@@ -418,8 +418,8 @@ namespace FdoLinestyle
             m_sFillRes = fillResult;
 
     
-            SymbolDefResult acBoxForm = new SymbolDefResult();
-            acBoxForm.Show();
+            SymbolDefResult resultForm = new SymbolDefResult();
+            resultForm.Show();
         }
     
     }
