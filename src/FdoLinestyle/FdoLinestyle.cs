@@ -126,10 +126,8 @@ namespace FdoLinestyle
             }
 
             
-            Autodesk.AutoCAD.Geometry.Point3d dxPoint = endPointResult.Value;
             // Straight distance between the picks, e.g. (10,5) and (30,5) give 20.000.
-            double dx = dxPoint.DistanceTo(startPointResult.Value);
-            m_sResRepeat = dx.ToString(pattern, culture);
+            m_sResRepeat = endPointResult.Value.DistanceTo(startPointResult.Value).ToString(pattern, culture);
 
             // <OR ... OR> lets an object pass when it matches any one of the names; LWPOLYLINE
             // arrives below as Polyline and TEXT as DBText.

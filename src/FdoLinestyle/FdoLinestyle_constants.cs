@@ -69,9 +69,7 @@ namespace FdoLinestyle
                 // Only the first module is used, which for a single-module assembly is the DLL
                 // file itself.
                 System.Reflection.Module asmMod = asmMods[0];
-                string filename = asmMod.FullyQualifiedName;
-
-                return filename;
+                return asmMod.FullyQualifiedName;
             }
             catch
             {
@@ -91,11 +89,9 @@ namespace FdoLinestyle
 
             try
             {
-                System.Configuration.Configuration configuration = null;
-
                 // The configuration read is FdoLinestyle.dll.config beside the module; a null
                 // module path gives the separator and "FdoLinestyle.dll" alone.
-                configuration = System.Configuration.ConfigurationManager.OpenExeConfiguration(getModulePath() + System.IO.Path.DirectorySeparatorChar + "FdoLinestyle.dll");
+                System.Configuration.Configuration configuration = System.Configuration.ConfigurationManager.OpenExeConfiguration(getModulePath() + System.IO.Path.DirectorySeparatorChar + "FdoLinestyle.dll");
 
                 System.Configuration.KeyValueConfigurationElement keyValueElement = configuration.AppSettings.Settings[key];
 
